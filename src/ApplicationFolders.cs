@@ -37,7 +37,7 @@ namespace LandaRa
                 string executable = Assembly.GetExecutingAssembly().GetName().CodeBase;
                 var index = executable.ToLower().IndexOf("file:///");
                 if (index >= 0)
-                    executable = executable.Substring(8 + index, executable.Length - (8 + index));
+                    executable = new System.Uri(executable).LocalPath;
                 return Path.GetDirectoryName(executable);
             }
         }

@@ -4,6 +4,28 @@ using System.Text;
 
 namespace LandaRa
 {
+    public enum eLogRoll
+    {
+        Date,
+        Append,
+        Time
+    }
+    public enum eLogFolder
+    {
+        Local,
+        MyDocuments,
+        CommonApplicationData,
+        ProgramData
+    }
+    public enum eLogLevel
+    {
+        Fatal,
+        Error,
+        Warning,
+        Info,
+        Debug
+    }
+
     public class ApplicationLogger
     {
         string logFileName = null;
@@ -108,22 +130,12 @@ namespace LandaRa
 
         public string BuildExceptionMessage(Exception ex)
         {
-            StringBuilder logFile = new StringBuilder();
-            // Level 0 labels the outermost exception as base; each inner exception gets the next
-            // number, so a chain of three prints Base, #1, #2.
-            int level = 0;
-            while (ex != null)
-            {
-                logFile.AppendLine((level > 0 ? "\nInner Exception # " + level + " | " : "\nBase Exception: ") + ex.Message + "\n");
-
-                if (!string.IsNullOrEmpty(ex.StackTrace))
-                {
-                    logFile.AppendLine("Stack Trace: " + ex.StackTrace + "\n");
-                }
-                ex = ex.InnerException;
-                level++;
-            }
-            return logFile.ToString();
+            // Only the first non-empty stack line is kept, giving "EX: message ST: at
+            // Type.Method()".
+            string[] lines = ex.StackTrace.Split(new char[] { '\r', '\n' },StringSplitOptions.RemoveEmptyEntries);
+            return (lines.Length > 0)
+                ? $"EX: {ex.Message} ST: {lines[0].Trim()}"
+                : $"EX: {ex.Message} ST: None";
         }
     }
 }

@@ -63,9 +63,17 @@ namespace LandaRa.Project
          }
       }
 
+      /// <summary>
+      /// A file on disk is its own working copy; it must end in ".txt".
+      /// </summary>
       private void ConstructForFileSystem(string sourcePath)
       {
-         throw new Exception("ConstructForFileSystem - not implemented");
+         this.SourcePath = sourcePath;
+         this.LocalPath = sourcePath;
+
+         if (!this.LocalPath.EndsWith(".txt")) throw new Exception("Local path of file is not a TXT.");
+
+         this.IsValid = true;
       }
 
       /// <summary>
