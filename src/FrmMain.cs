@@ -106,12 +106,13 @@ namespace LandaRa
             noteData.WallData = ReadNotes(metric ? ApplicationSettings.WallMetric : ApplicationSettings.WallEnglish);
 
             toggledOn.Clear();
-            foreach (ListView checklist in Checklists)
+            ListView[] checklists = Checklists;
+            foreach (ListView checklist in checklists)
                 checklist.Items.Clear();
 
             foreach (DataList dataList in noteData.BridgeData.Concat(noteData.HydraulicData).Concat(noteData.WallData))
             {
-                ListView checklist = Checklists.FirstOrDefault(x => x.Name == dataList.Name);
+                ListView checklist = checklists.FirstOrDefault(x => x.Name == dataList.Name);
                 if (checklist == null)
                     continue;
                 checklist.Columns[0].Text = dataList.Title;
