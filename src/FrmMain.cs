@@ -74,6 +74,7 @@ namespace LandaRa
             checklist.Dock = DockStyle.Fill;
             checklist.Columns.Add(name);
             checklist.ColumnClick += new ColumnClickEventHandler(Checklist_ColumnClick);
+            checklist.VisibleChanged += new EventHandler(Checklist_VisibleChanged);
             return checklist;
         }
 
@@ -138,6 +139,19 @@ namespace LandaRa
         private void txtProject0_TextChanged(object sender, EventArgs e)
         {
             Settings.Default.ProjectFileSpec = txtProject0.Text;
+        }
+
+        /// <summary>
+        /// Mono stacks a list view's header below its items when the items change while the list
+        /// is hidden; a change of header style, once the list shows, lays the header out again.
+        /// </summary>
+        private void Checklist_VisibleChanged(object sender, EventArgs e)
+        {
+            ListView checklist = (ListView)sender;
+            if (!checklist.Visible)
+                return;
+            checklist.HeaderStyle = ColumnHeaderStyle.Nonclickable;
+            checklist.HeaderStyle = ColumnHeaderStyle.Clickable;
         }
 
         private void Checklist_ColumnClick(object sender, ColumnClickEventArgs e)

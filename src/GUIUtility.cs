@@ -26,7 +26,7 @@ namespace LandaRa
             string inp_path = Path.GetDirectoryName(fileName);
             // Keeps the folder and base name and swaps the extension, so C:\Jobs\deck.inp becomes
             // C:\Jobs\deck.txt.
-            return inp_path + "\\" + inp_filename_no_ext + ".txt";
+            return Path.Combine(inp_path, inp_filename_no_ext + ".txt");
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -28,6 +29,40 @@ namespace LandaRa.Tests
 
             main.Close();
             Assert.True(splash.IsDisposed);
+        }
+
+        [Fact]
+        public void ChecklistTitlesStayOnScreenAfterAUnitChangeMadeWhileTheirTabsWereHidden()
+        {
+            FrmMain main = AppFixture.NewMainWindow();
+            for (int tab = 1; tab <= 3; tab++)
+                ShowTab(main, tab);
+            ShowTab(main, 0);
+            main.UnitOfMeasureComboBox.SelectedIndex = 1;
+
+            for (int tab = 1; tab <= 3; tab++)
+            {
+                ShowTab(main, tab);
+                // The header's right end is blank; the notes below it are drawn on white.
+                foreach (ListView checklist in main.Checklists.Where(x => x.Parent.Parent == main.tabControl1.SelectedTab))
+                using (Bitmap screen = new Bitmap(1, 1))
+                using (Graphics graphics = Graphics.FromImage(screen))
+                {
+                    graphics.CopyFromScreen(checklist.PointToScreen(new Point(checklist.ClientSize.Width - 10, 8)), Point.Empty, screen.Size);
+                    Assert.NotEqual(checklist.BackColor.ToArgb(), screen.GetPixel(0, 0).ToArgb());
+                }
+            }
+            main.Close();
+        }
+
+        private static void ShowTab(FrmMain main, int tab)
+        {
+            main.tabControl1.SelectedIndex = tab;
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
         }
 
         [Fact]
@@ -140,7 +175,7 @@ namespace LandaRa.Tests
             Assert.Equal("CONSTRUCTION SEQUENCE", text[2].Trim());
             Assert.Equal(" STAGE  1:  BUILD  THE  NEW  HALF OF THE BRIDGE WHILE TRAFFIC USES THE EXISTING", text[3]);
             Assert.Equal("     BRIDGE.", text[4]);
-            Assert.Equal(">> Created " + Path.Combine(folder, "deck.txt"), main.StatusLabel.Text.Replace('\\', '/'));
+            Assert.Equal(">> Created " + Path.Combine(folder, "deck.txt"), main.StatusLabel.Text);
 
             main.txtProject0.Text = Path.Combine(folder, "missing.inp");
             main.createTXTMenuItem.PerformClick();

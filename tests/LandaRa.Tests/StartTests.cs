@@ -22,10 +22,11 @@ namespace LandaRa.Tests
         {
             bool option = Settings.Default.UseNoteNumbers;
             bool sawMain = false;
+            FrmMain[] earlier = Application.OpenForms.OfType<FrmMain>().ToArray();
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
             {
-                FrmMain main = Application.OpenForms.OfType<FrmMain>().FirstOrDefault();
+                FrmMain main = Application.OpenForms.OfType<FrmMain>().Except(earlier).FirstOrDefault();
                 if (main == null)
                 {
                     FrmSplash splash = Application.OpenForms.OfType<FrmSplash>().Single();
