@@ -51,13 +51,13 @@ namespace LandaRa
         public ApplicationLogger(string logFileName, string organizationName)
         {
             if (string.IsNullOrEmpty(logFileName))
-                throw new ArgumentNullException("Parameter logFileName cannot be null or emtpy.", "logFileName");
+                throw new ArgumentNullException("logFileName", "Parameter logFileName cannot be null or emtpy.");
             // logFileName is appended directly to the logger folder, so it must carry its own
             // leading backslash, e.g. "\app.log".
             if (!logFileName.Contains(@"\"))
                 throw new ArgumentException(@"Parameter logFileName must have a folder separator slash \ ");
             if (string.IsNullOrEmpty(organizationName))
-                throw new ArgumentNullException("Parameter organizationName cannot be null or emtpy.", "organizationName");
+                throw new ArgumentNullException("organizationName", "Parameter organizationName cannot be null or emtpy.");
             if (!organizationName.Contains(@"\"))
                 throw new ArgumentException(@"Parameter organizationName must have a folder separator slash \ ");
 

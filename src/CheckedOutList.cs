@@ -64,7 +64,7 @@ namespace LandaRa
         }
 
         /// <summary>
-        /// The text file is counted only after it is checked out to the user and the check-in
+        /// The text file is counted once it is checked out to the user, whether or not its check-in
         /// succeeds.
         /// </summary>
         private bool CheckInMatchingTXT(ProjectINP pi)
@@ -72,9 +72,9 @@ namespace LandaRa
             var txtURI = GUIUtility.GetTXTURIPathFromINPURIPath(pi.SourcePath);
             if (!ProjectCommon.IsProjectCheckedOutToMe(txtURI))
                 return false;
+            totalTxtFiles++;
             if (!ProjectCommon.TryCheckIn(txtURI))
                 return false;
-            totalTxtFiles++;
             return true;
         }
 
@@ -83,9 +83,9 @@ namespace LandaRa
             var txtURI = GUIUtility.GetTXTURIPathFromINPURIPath(pi.SourcePath);
             if (!ProjectCommon.IsProjectCheckedOutToMe(txtURI))
                 return false;
+            totalTxtFiles++;
             if (!ProjectCommon.TryFreeDoc(txtURI))
                 return false;
-            totalTxtFiles++;
             return true;
         }
 
@@ -136,8 +136,8 @@ namespace LandaRa
         }
 
         /// <summary>
-        /// The first count in each part is the number handled; the second counts documents checked
-        /// out to the user, or text files actually processed.
+        /// The first count in each part is the number handled; the second counts the documents or
+        /// text files checked out to the user.
         /// </summary>
         private void ReportStatus(int INPCounter, int TXTCounter)
         {

@@ -21,11 +21,9 @@ namespace LandaRa
 
                 if (System.IO.File.Exists(ApplicationSettings.TextEditor))
                 {
-                    // The check is case-sensitive. Only editor paths containing "notepad++" get
-                    // the file name quoted, so a path with spaces reaches that editor as one
+                    // The file name is quoted, so a path with spaces reaches the editor as one
                     // argument.
-                    if (ApplicationSettings.TextEditor.Contains("notepad++"))
-                        filename = "\"" + filename + "\"";
+                    filename = "\"" + filename + "\"";
 
                     System.Diagnostics.Process.Start(ApplicationSettings.TextEditor, filename);
                 }
@@ -47,8 +45,8 @@ namespace LandaRa
         {
             try
             {
-                // Any name containing ".pdf" passes, in any position. The match is case-sensitive.
-                if (!filename.Contains(".pdf"))
+                // Only a name whose extension is ".pdf", in any case, passes.
+                if (!System.IO.Path.GetExtension(filename).Equals(".pdf", StringComparison.OrdinalIgnoreCase))
                 {
                     Program.Log("FileUtility.OpenPDFFile: Attempt Open non-PDF with PDF Process.Start.");
                     return;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace LandaRa
@@ -143,11 +144,11 @@ namespace LandaRa
             var sOut = "";
             foreach (var s in rows)
             {
-                sOut = sOut + s;
+                sOut = sOut + s + " ";
             }
 
-            // Trim strips only the outer ends of the joined text; rows are joined with nothing
-            // between them.
+            // Rows are joined with a space, so the last word of one row stays apart from the first
+            // word of the next; Trim strips the outer ends of the joined text.
             return sOut.Trim();
         }
         /// <summary>
@@ -168,7 +169,7 @@ namespace LandaRa
             List<string> word = new List<string>();
             foreach (string s in words)
             {
-                if (!words.Contains("["))
+                if (!s.Contains("["))
                     word.Add(s);
             }
             return word.ToArray();
@@ -176,8 +177,9 @@ namespace LandaRa
 
         /// <summary>
         /// Splits a word at a period inside it into two words, for example "END.NEXT" becomes
-        /// "END." and "NEXT". Words holding '*' or '@', the final word, and words where the three
-        /// characters around the period parse as a number, such as "1.5", are kept whole.
+        /// "END." and "NEXT". Words holding '*' or '@', words that start with a period, the final
+        /// word, and words where the three characters around the period parse as a number, such as
+        /// "1.5" in any culture, are kept whole.
         /// </summary>
         private static string[] RemoveInterstitialPeriods(string[] words)
         {
@@ -191,13 +193,13 @@ namespace LandaRa
                     {
                         word.Add(words[currentIndex]);
                     }
-                    else if (words[currentIndex].IndexOf('.') < words[currentIndex].Length - 1)
+                    else if (words[currentIndex].IndexOf('.') > 0 && words[currentIndex].IndexOf('.') < words[currentIndex].Length - 1)
                     {
                         if (currentIndex == words.Count()-1)
                         {
                             word.Add(words[currentIndex]);
                         }
-                        else if (double.TryParse(words[currentIndex].Substring(words[currentIndex].IndexOf('.') - 1, 3), out double _))
+                        else if (double.TryParse(words[currentIndex].Substring(words[currentIndex].IndexOf('.') - 1, 3), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double _))
                         {
                             word.Add(words[currentIndex]);
                         }
@@ -239,8 +241,7 @@ namespace LandaRa
             {
                 Program.Log("TEMPORARY SHORING");
             }
-            // Line breaks inside the joined text are removed, so text from different rows meets
-            // without a separator.
+            // Line breaks inside the joined text are removed; the rows are already joined by spaces.
             string stage2value = stagevalue.Replace("\n", "").Replace("\r", "");
             stage2value = stage2value.Trim();
             // Each space denotes a word
@@ -263,8 +264,12 @@ namespace LandaRa
                 else maxLineLength = ((rightMargin - leftMargin) - indentBody);
                 if (text.Length > maxLineLength)
                 {
-                    text = RemoveLastWord(text).Trim();
-                    i--;
+                    // A word longer than the whole line is left alone on a line of its own.
+                    if (text.Contains(" "))
+                    {
+                        text = RemoveLastWord(text).Trim();
+                        i--;
+                    }
                     int noOfSpaces = maxLineLength - text.Length;
                     // Justifies the line to exactly maxLineLength before the indent is put in
                     // front.
@@ -338,6 +343,9 @@ namespace LandaRa
         {
             string[] words = line.Split();
             int count = words.Count();
+            // A single word has no gaps to spread spaces over.
+            if (count < 2)
+                return line;
             int iPassNumber = GetPassNumber(noOfSpaces, count);
 
             string newValue = "";
@@ -383,9 +391,8 @@ namespace LandaRa
             double passNumber = noOfSpaces / (noOfWords - 1.0);
             int iPassNumber = Convert.ToInt32(passNumber);
             passNumber = passNumber + 1;
-            // The split on '.' assumes the current culture writes a period as the decimal
-            // separator.
-            string numberstring = string.Format("{0:0.00}",passNumber);
+            // Written in the invariant culture, whose decimal separator is the period split on.
+            string numberstring = string.Format(CultureInfo.InvariantCulture, "{0:0.00}",passNumber);
             string[] halves = numberstring.Split(new Char[] { '.' });
             if (halves.Count() > 0)
                 return Convert.ToInt32(halves[0]);

@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Security;
 using System.Xml;
 using System.Xml.Serialization;
 using System.IO;
@@ -293,15 +295,16 @@ namespace LandaRa
         {
             string comboBoxXml = "";
             // parentNode must carry a "selected" attribute, or this line throws. Output looks like
-            // <ComboBox selected="1"><Item displaytext="Metric" value="1"/></ComboBox>.
-            comboBoxXml = "<ComboBox selected=\"" + parentNode.Attributes["selected"].Value + "\">";    //Set Selected@
+            // <ComboBox selected="1"><Item displaytext="Metric" value="1"/></ComboBox>. Every value
+            // is escaped for an attribute.
+            comboBoxXml = "<ComboBox selected=\"" + SecurityElement.Escape(parentNode.Attributes["selected"].Value) + "\">";    //Set Selected@
             // Every child node is read, of any type. Each one needs a nodeName child element and
             // an attrName attribute.
             foreach (XmlNode node in parentNode)
             {
                 comboBoxXml = comboBoxXml + "<Item displaytext=\"";
-                comboBoxXml = comboBoxXml + node[nodeName].InnerText + "\" value=\"";
-                comboBoxXml = comboBoxXml + node.Attributes[attrName].InnerText + "\"/>"; 
+                comboBoxXml = comboBoxXml + SecurityElement.Escape(node[nodeName].InnerText) + "\" value=\"";
+                comboBoxXml = comboBoxXml + SecurityElement.Escape(node.Attributes[attrName].InnerText) + "\"/>"; 
             }
             comboBoxXml = comboBoxXml + "</ComboBox>";
             return comboBoxXml;
@@ -651,8 +654,9 @@ namespace LandaRa
             try
             {
                 string svalue = GetAttributeValue(doc, xpath, attribute_name);
-                // A missing attribute or a value that does not parse keeps default_value.
-                value = double.Parse(svalue);
+                // A missing attribute or a value that does not parse keeps default_value. The
+                // value is read with a period as its decimal separator, whatever the culture.
+                value = double.Parse(svalue, CultureInfo.InvariantCulture);
             }
             catch
             {

@@ -37,12 +37,14 @@ namespace LandaRa.Project
       }
 
       /// <summary>
-      /// Builds and opens the file but never sets SourcePath, LocalPath or IsValid, so a
-      /// file-system INP stays invalid.
+      /// Builds and opens the file; a file on disk is its own working copy.
       /// </summary>
       private void ConstructForFileSystem(string sourcePath)
       {
          FormatINP.BuildProjectInputFile(sourcePath, form);
+         this.SourcePath = sourcePath;
+         this.LocalPath = sourcePath;
+         this.IsValid = true;
 
          //   Open the file for viewing
          FileUtility.OpenTextFile(sourcePath);
@@ -68,9 +70,8 @@ namespace LandaRa.Project
             this.SourcePath = sourcePath;
             this.LocalPath = localPath.ToString();
 
-            // Case-sensitive test, so a working copy ending in ".INP" is rejected even after a
-            // successful check-out.
-            if (!this.LocalPath.EndsWith(".inp")) throw new Exception("Local path of checked out file is not a INP.");
+            // The extension is tested in any case, so a working copy ending in ".INP" passes.
+            if (!this.LocalPath.EndsWith(".inp", StringComparison.OrdinalIgnoreCase)) throw new Exception("Local path of checked out file is not a INP.");
 
             this.IsValid = true;
          }
@@ -90,7 +91,8 @@ namespace LandaRa.Project
          ProjectTXT txt = new ProjectTXT(this);
          if (!txt.IsValid)
          {
-            if (CreateTextIfItDoesNotExist)
+            // An INP that failed to open has no path to name a TXT by; its invalid TXT is returned.
+            if (CreateTextIfItDoesNotExist && this.IsValid)
             {
                // Only the file name is kept, so a new repository document is named in the INP's
                // folder, and a new file-system file lands in the current directory.

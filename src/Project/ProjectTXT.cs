@@ -38,8 +38,8 @@ namespace LandaRa.Project
       }
 
       /// <summary>
-      /// The matching path replaces a trailing ".inp" with ".txt" or else appends ".txt", so
-      /// "x.dat" becomes "x.dat.txt". An invalid INP leaves this TXT invalid.
+      /// The matching path replaces a trailing ".inp", in any case, with ".txt" or else appends
+      /// ".txt", so "x.dat" becomes "x.dat.txt". An invalid INP leaves this TXT invalid.
       /// </summary>
       public ProjectTXT(ProjectINP projInp)
       {
@@ -47,7 +47,7 @@ namespace LandaRa.Project
          if (!projInp.IsValid) return;
 
          string corrispondingPath;
-         if (projInp.SourcePath.EndsWith(".inp"))
+         if (projInp.SourcePath.EndsWith(".inp", StringComparison.OrdinalIgnoreCase))
          {
             corrispondingPath = projInp.SourcePath.Substring(0, projInp.SourcePath.Length - ".inp".Length) + ".txt";
          }

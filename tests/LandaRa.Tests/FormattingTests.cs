@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -26,13 +27,31 @@ namespace LandaRa.Tests
         }
 
         [Fact]
-        public void WrapTextSpreadsManySpacesLeftFirstAndSplitsWordsJoinedByAPeriodButNotNumbers()
+        public void WrapTextSpreadsManySpacesLeftFirstAndSplitsWordsJoinedByAPeriodButNotNumbersInAnyCulture()
         {
             FormatText format = new FormatText { rightMargin = 21, lineSpacing = 2, fText = new List<string> { "AAAA BBBB CCCC DDDDDD 4.THE 2.5 PCT" } };
+            string[] expected = { " AAAA    BBBB   CCCC", "", "     DDDDDD  4.  THE", "", "     2.5 PCT", "" };
 
-            List<string> lines = format.WrapText();
+            Assert.Equal(expected, format.WrapText());
 
-            Assert.Equal(new[] { " AAAA    BBBB   CCCC", "", "     DDDDDD  4.  THE", "", "     2.5 PCT", "" }, lines);
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+            try
+            {
+                Assert.Equal(expected, format.WrapText());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void WrapTextKeepsAWordLongerThanTheLineAndOneStartingWithAPeriodWhole()
+        {
+            FormatText format = new FormatText { rightMargin = 12, fText = new List<string> { "AB LONGWORDLONGWORD .5 CD" } };
+
+            Assert.Equal(new[] { " AB", "     LONGWORDLONGWORD", "     .5 CD", "" }, format.WrapText());
         }
 
         [Fact]
@@ -57,9 +76,9 @@ namespace LandaRa.Tests
             File.WriteAllLines(inp, new[] {
                 "[RIGHT MARGIN=40]", "[INDENT FIRST LINE=3]", "[INDENT BODY=2]",
                 "[CENTER HEADER]WALL", "[CENTER]NOTES", "[SPACE]",
-                "[WORD WRAP]", "THE WALL BACKFILL SHALL BE FREE DRAINING GRANULAR MATERIAL.", "[END WORD WRAP]",
+                "[WORD WRAP]", "THE WALL BACKFILL SHALL BE", "FREE DRAINING GRANULAR MATERIAL.", "[END WORD WRAP]",
                 "[LITERAL]", "  TABLE A   1.5", "", "[END LITERAL]",
-                "STRAY TEXT", "[WORD WRAP]", "LAST.", "[END WORD WRAP]" });
+                "STRAY TEXT", "[WORD WRAP]", "[B] LAST.", "[END WORD WRAP]" });
 
             TextFileUtility.CreateTXTFileFromINP(Path.Combine(folder, "wall.txt"), inp);
 

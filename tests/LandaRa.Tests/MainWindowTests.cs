@@ -1,7 +1,9 @@
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using LandaRa.Project;
 using LandaRa.Properties;
 using Xunit;
 
@@ -106,9 +108,15 @@ namespace LandaRa.Tests
         }
 
         [Fact]
-        public void CreateINPWritesTheHeadingsAndExactlyTheTickedNotes()
+        public void CreateINPWritesTheHeadingsAndExactlyTheTickedNotesAndOpensThemInTheEditor()
         {
-            string inp = Path.Combine(AppFixture.NewFolder(), "deck.inp");
+            string folder = Directory.CreateDirectory(Path.Combine(AppFixture.NewFolder(), "my jobs")).FullName;
+            string inp = Path.Combine(folder, "deck.inp");
+            // An editor that writes the arguments it was given, one a line, beside itself.
+            string editor = Path.Combine(folder, "editor");
+            File.WriteAllText(editor, "#!/bin/sh\nprintf '%s\\n' \"$@\" > \"$0.args\"\n");
+            Process.Start("chmod", "+x \"" + editor + "\"").WaitForExit();
+            ApplicationSettings.TextEditor = editor;
             FrmMain main = AppFixture.NewMainWindow();
             main.useNoteNumbersMenuItem.Checked = false;
             main.txtProject0.Text = inp;
@@ -128,6 +136,16 @@ namespace LandaRa.Tests
                 "[WORD WRAP]", main.HydraulicNoteDataTablesListView.Items[1].Text, "[END WORD WRAP]" }, File.ReadAllLines(inp));
             Assert.Equal(">> Created " + inp, main.StatusLabel.Text);
             Assert.Equal(inp, Settings.Default.ProjectFileSpec);
+            string args = editor + ".args";
+            for (int i = 0; i < 100 && !(File.Exists(args) && new FileInfo(args).Length > 0); i++)
+                System.Threading.Thread.Sleep(50);
+            Assert.Equal(new[] { inp }, File.ReadAllLines(args));
+            ApplicationSettings.TextEditor = "/bin/true";
+
+            ProjectINP project = new ProjectINP(inp, main);
+            Assert.True(project.IsValid);
+            Assert.Equal(inp, project.LocalPath);
+            Assert.Equal(Path.Combine(folder, "deck.txt"), project.OpenMatchingProjectText(false, true).LocalPath);
 
             main.txtProject0.Text = " ";
             main.createINPMenuItem.PerformClick();

@@ -124,6 +124,15 @@ namespace LandaRa.Tests
             main.helpPDFMenuItem.PerformClick();
             Assert.DoesNotContain(File.ReadAllLines(logFile).Skip(logged), line => line.Contains("OpenPDFFile: File does not exist"));
             main.Close();
+
+            // The extension decides, in any case.
+            string manual = Path.Combine(AppFixture.NewFolder(), "MANUAL.PDF");
+            File.WriteAllText(manual, "");
+            File.WriteAllText(manual + ".txt", "");
+            FileUtility.OpenPDFFile(manual);
+            Assert.DoesNotContain(File.ReadAllLines(logFile).Skip(logged), line => line.Contains("Attempt Open non-PDF"));
+            FileUtility.OpenPDFFile(manual + ".txt");
+            Assert.Contains(File.ReadAllLines(logFile).Skip(logged), line => line.Contains("Attempt Open non-PDF"));
         }
     }
 }
