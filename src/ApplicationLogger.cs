@@ -38,7 +38,7 @@ namespace LandaRa
             }
         }
 
-        string SignsAppLoggerFolder
+        string LoggerFolder
         {
             get
             {
@@ -67,7 +67,7 @@ namespace LandaRa
             // The organization folder is created first; CreateDirectory would also create it, but
             // this keeps each step's failure logged separately.
             CreateNewFolder(AppDataFolderPath + this.organizationName);
-            CreateNewFolder(SignsAppLoggerFolder);
+            CreateNewFolder(LoggerFolder);
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace LandaRa
         {
             // Opens and closes the file on every call, creating it if absent, so each line is
             // flushed immediately at the cost of repeated opens.
-            using (StreamWriter sw = File.AppendText(SignsAppLoggerFolder + logFileName))
+            using (StreamWriter sw = File.AppendText(LoggerFolder + logFileName))
             {
                 sw.WriteLine(s);
             }

@@ -97,8 +97,8 @@ namespace LandaRa
         {
             totalInpFiles = 0;
             totalTxtFiles = 0;
-            int iCounter = 0;
-            int iCounter2 = 0;
+            int inpCounter = 0;
+            int txtCounter = 0;
             foreach (var pi in Program.projectInps)
             {
                 if (isCheckIn)
@@ -110,9 +110,9 @@ namespace LandaRa
                     if (!pi.TryCheckIn())
                         continue;
 
-                    iCounter++;
+                    inpCounter++;
                     if (!CheckInMatchingTXT(pi)) continue;
-                    iCounter2++;
+                    txtCounter++;
                 }
                 else
                 {
@@ -121,13 +121,13 @@ namespace LandaRa
                     totalInpFiles++;
                     if (!pi.TryFreeDoc())
                         continue;
-                    iCounter++;
+                    inpCounter++;
                     if (!FreeMatchingTXT(pi))
                         continue; ;
-                    iCounter2++;
+                    txtCounter++;
                 }
             }
-            ReportStatus(iCounter, iCounter2);
+            ReportStatus(inpCounter, txtCounter);
             
             // The whole list is cleared after the run, including documents that were not processed
             // or that failed.
@@ -156,8 +156,8 @@ namespace LandaRa
         /// </summary>
         private void btnCheckInSelected_Click(object sender, EventArgs e)
         {
-            int iCounter = 0;
-            int iCounter2 = 0;
+            int inpCounter = 0;
+            int txtCounter = 0;
             foreach (var item in lbxFilesCheckedOut.SelectedItems)
             {
                 var pi = Program.projectInps.Find(x => x.SourcePath.Equals(item.ToString()));
@@ -172,9 +172,9 @@ namespace LandaRa
                         if (!pi.TryCheckIn())
                             continue;
 
-                        iCounter++;
+                        inpCounter++;
                         if (!CheckInMatchingTXT(pi)) continue;
-                        iCounter2++;
+                        txtCounter++;
                     }
                     else
                     {
@@ -184,17 +184,17 @@ namespace LandaRa
                         totalInpFiles++;
                         if (!pi.TryFreeDoc())
                             continue;
-                        iCounter++;
+                        inpCounter++;
                         if (!FreeMatchingTXT(pi))
                             continue;
-                        iCounter2++;
+                        txtCounter++;
                     }
                     // Removed from the shared list only after both steps succeed; failures stay
                     // listed.
                     Program.projectInps.RemoveAll(x => x.SourcePath.Equals(item.ToString()));
                 }
             }
-            ReportStatus(iCounter, iCounter2);
+            ReportStatus(inpCounter, txtCounter);
             
             Close();
         }

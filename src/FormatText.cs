@@ -95,8 +95,8 @@ namespace LandaRa
             for (int i = 0; i < words.Count()-1; i++)
                 words[i] += " ";
 
-            var x = sentence.TakeWhile(c => c == ' ').Count();
-            var newLine = new string(' ', (x + leftMargin-1));
+            var leadingSpaces = sentence.TakeWhile(c => c == ' ').Count();
+            var newLine = new string(' ', (leadingSpaces + leftMargin-1));
 
             Random rnd = new Random();
             int charsCount = sentence.Length;
@@ -166,13 +166,13 @@ namespace LandaRa
         }
         private string[] RemoveLiteralsWords(string[] words)
         {
-            List<string> word = new List<string>();
+            List<string> keptWords = new List<string>();
             foreach (string s in words)
             {
                 if (!s.Contains("["))
-                    word.Add(s);
+                    keptWords.Add(s);
             }
-            return word.ToArray();
+            return keptWords.ToArray();
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace LandaRa
         /// </summary>
         private static string[] RemoveInterstitialPeriods(string[] words)
         {
-            List<string> word = new List<string>();
+            List<string> keptWords = new List<string>();
             int currentIndex = 0;
             while(currentIndex < words.Length)
             {
@@ -191,41 +191,41 @@ namespace LandaRa
                 {
                     if ((words[currentIndex].Contains("*") || words[currentIndex].Contains("@")))
                     {
-                        word.Add(words[currentIndex]);
+                        keptWords.Add(words[currentIndex]);
                     }
                     else if (words[currentIndex].IndexOf('.') > 0 && words[currentIndex].IndexOf('.') < words[currentIndex].Length - 1)
                     {
                         if (currentIndex == words.Count()-1)
                         {
-                            word.Add(words[currentIndex]);
+                            keptWords.Add(words[currentIndex]);
                         }
                         else if (double.TryParse(words[currentIndex].Substring(words[currentIndex].IndexOf('.') - 1, 3), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double _))
                         {
-                            word.Add(words[currentIndex]);
+                            keptWords.Add(words[currentIndex]);
                         }
                         else
                         {
-                            var z = words[currentIndex].Split('.');
-                            if (z.Count() == 2)
+                            var parts = words[currentIndex].Split('.');
+                            if (parts.Count() == 2)
                             {
-                                word.Add(z[0] + ".");
-                                word.Add(z[1]);
+                                keptWords.Add(parts[0] + ".");
+                                keptWords.Add(parts[1]);
                             }
                             else
-                                word.Add(words[currentIndex]);
+                                keptWords.Add(words[currentIndex]);
                         }
                     }
                     else
                     {
-                        word.Add(words[currentIndex]);
+                        keptWords.Add(words[currentIndex]);
                     }
                 }
                 else
-                    word.Add(words[currentIndex]);
+                    keptWords.Add(words[currentIndex]);
 
                 currentIndex++;
             }
-            return word.ToArray();
+            return keptWords.ToArray();
         }
 
         /// <summary>
@@ -234,18 +234,17 @@ namespace LandaRa
         /// </summary>
         public List<string> WrapText()
         {
-            // Stage one is to wrap the in the right circumstances
             newSentence = new List<string>();
-            string stagevalue = AddRowsOfText(fText);
-            if (stagevalue.Contains("CONSTRUCTION") && stagevalue.Contains("THE") && stagevalue.Contains("OVERALL") && stagevalue.Contains("BID"))
+            string joinedText = AddRowsOfText(fText);
+            if (joinedText.Contains("CONSTRUCTION") && joinedText.Contains("THE") && joinedText.Contains("OVERALL") && joinedText.Contains("BID"))
             {
                 Program.Log("TEMPORARY SHORING");
             }
             // Line breaks inside the joined text are removed; the rows are already joined by spaces.
-            string stage2value = stagevalue.Replace("\n", "").Replace("\r", "");
-            stage2value = stage2value.Trim();
+            string singleLineText = joinedText.Replace("\n", "").Replace("\r", "");
+            singleLineText = singleLineText.Trim();
             // Each space denotes a word
-            string[] wordsread = RemoveLiteralsWords(stage2value.Split());
+            string[] wordsread = RemoveLiteralsWords(singleLineText.Split());
             wordsread = RemoveInterstitialPeriods(wordsread);
 
             string text = "";
@@ -369,12 +368,12 @@ namespace LandaRa
                 // mod 0, so the first gap gets 4 and the second 3.
                 int totalSpaceCount = noOfSpaces + (count - 1);
                 int mod = totalSpaceCount - (iPassNumber * (count - 1)) - 1;
-                string doubleSpace = padspaces(iPassNumber);
-                string singleSpace = doubleSpace + " ";
+                string gapSpaces = padspaces(iPassNumber);
+                string widerGapSpaces = gapSpaces + " ";
                 for (int i = 0; i < count - 1; i++)
                 {
-                    if (i <= mod) newValue = newValue + words[i] + singleSpace;
-                    else newValue = newValue + words[i] + doubleSpace;
+                    if (i <= mod) newValue = newValue + words[i] + widerGapSpaces;
+                    else newValue = newValue + words[i] + gapSpaces;
                 }
                 newValue = newValue + words[count - 1];
             }

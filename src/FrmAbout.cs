@@ -42,13 +42,13 @@ namespace LandaRa
             if (attrib != null)
                 description = attrib.Description;
 
-            var DV = new splash("Version " + Application.ProductVersion,
+            var aboutScreen = new splash("Version " + Application.ProductVersion,
                 Application.ProductName, description);
 
             // Placed inside the group box, below where its caption is drawn.
-            DV.Top = 19;
-            DV.Left = 9;
-            gbxAbout.Controls.Add(DV);
+            aboutScreen.Top = 19;
+            aboutScreen.Left = 9;
+            gbxAbout.Controls.Add(aboutScreen);
         }
 
         private void btnOkSplash_Click(object sender, EventArgs e)

@@ -67,18 +67,18 @@ namespace LandaRa
             GUIUtility.SetListViewColumnHeaderWidth(form.WallNoteWallTypeListView);
         }
 
-        public static void SetListViewColumnHeaderWidth(ListView bridgeNoteListView)
+        public static void SetListViewColumnHeaderWidth(ListView listView)
         {
             // Makes the column 5 pixels narrower than the control. The list view must have at
             // least one column, or Columns[0] throws.
-            bridgeNoteListView.Columns[0].Width = bridgeNoteListView.Width - 5;
+            listView.Columns[0].Width = listView.Width - 5;
         }
 
         /// <summary>
         /// The caller keeps the toggle state for each list view and passes it by ref. Each call
         /// flips that state and sets every item's check mark to the new value.
         /// </summary>
-        public static void ToggleCheckBoxes(ListView bridgeNoteListView, ref bool toggledOn)
+        public static void ToggleCheckBoxes(ListView listView, ref bool toggledOn)
         {
             // When toggling is off, both the items and toggledOn are left unchanged.
             if (!UseColumnHeaderToggle) return;
@@ -87,18 +87,18 @@ namespace LandaRa
             {
                 toggledOn = true;
 
-                for (int i = 0; i < bridgeNoteListView.Items.Count; i++)
+                for (int i = 0; i < listView.Items.Count; i++)
                 {
-                    bridgeNoteListView.Items[i].Checked = true;
+                    listView.Items[i].Checked = true;
                 }
             }
             else
             {
                 toggledOn = false;
 
-                for (int i = 0; i < bridgeNoteListView.Items.Count; i++)
+                for (int i = 0; i < listView.Items.Count; i++)
                 {
-                    bridgeNoteListView.Items[i].Checked = false;
+                    listView.Items[i].Checked = false;
                 }
             }
         }

@@ -46,20 +46,20 @@ namespace LandaRa.Project
          //   Create a TXT Path that 'corresponds' to the INP.
          if (!projInp.IsValid) return;
 
-         string corrispondingPath;
+         string correspondingPath;
          if (projInp.SourcePath.EndsWith(".inp", StringComparison.OrdinalIgnoreCase))
          {
-            corrispondingPath = projInp.SourcePath.Substring(0, projInp.SourcePath.Length - ".inp".Length) + ".txt";
+            correspondingPath = projInp.SourcePath.Substring(0, projInp.SourcePath.Length - ".inp".Length) + ".txt";
          }
          else
          {
-            corrispondingPath = projInp.SourcePath + ".txt";
+            correspondingPath = projInp.SourcePath + ".txt";
          }
 
-         switch (ProjectDiscipline.GetFromPath(corrispondingPath))
+         switch (ProjectDiscipline.GetFromPath(correspondingPath))
          {
-            case ProjectDiscipline.Type.FileSystem: ConstructForFileSystem(corrispondingPath); break;
-            case ProjectDiscipline.Type.ProjectWise: ConstructForProjectWise(corrispondingPath); break;
+            case ProjectDiscipline.Type.FileSystem: ConstructForFileSystem(correspondingPath); break;
+            case ProjectDiscipline.Type.ProjectWise: ConstructForProjectWise(correspondingPath); break;
          }
       }
 
