@@ -123,7 +123,7 @@ namespace LandaRa
                         continue;
                     inpCounter++;
                     if (!FreeMatchingTXT(pi))
-                        continue; ;
+                        continue;
                     txtCounter++;
                 }
             }

@@ -50,8 +50,7 @@ namespace LandaRa
 
         private bool IsStringInt(string s, out int n)
         {
-            bool isNumeric = int.TryParse(s.Trim(), out n);
-            return isNumeric;
+            return int.TryParse(s.Trim(), out n);
         }
 
         /// <summary>
@@ -162,7 +161,7 @@ namespace LandaRa
             var t = line.Trim();
             int idxLastSpace = t.LastIndexOf(" ") + 1;
 
-            return t.Substring(0, (t.Length - (t.Length - idxLastSpace)));
+            return t.Substring(0, idxLastSpace);
         }
         private string[] RemoveLiteralsWords(string[] words)
         {
@@ -388,7 +387,6 @@ namespace LandaRa
         private int GetPassNumber(int noOfSpaces, int noOfWords)
         {
             double passNumber = noOfSpaces / (noOfWords - 1.0);
-            int iPassNumber = Convert.ToInt32(passNumber);
             passNumber = passNumber + 1;
             // Written in the invariant culture, whose decimal separator is the period split on.
             string numberstring = string.Format(CultureInfo.InvariantCulture, "{0:0.00}",passNumber);
@@ -411,8 +409,7 @@ namespace LandaRa
 
             try
             {
-                int center = 0;
-                center = (rightMargin - leftMargin+1) / 2;
+                int center = (rightMargin - leftMargin+1) / 2;
                 result = s.PadLeft(center + (s.Length / 2));
             }
             catch (Exception ex)

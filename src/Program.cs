@@ -26,7 +26,7 @@ namespace LandaRa
         public void SendExceptionMessage(Exception ex)
         {
             // The exception is reduced to its message and first stack line.
-            SendMessage(Program.pLog.BuildExceptionMessage(ex).ToString());
+            SendMessage(Program.pLog.BuildExceptionMessage(ex));
         }
     }
 
@@ -93,9 +93,7 @@ namespace LandaRa
 
         public static void PWErrorMessages()
         {
-            string err1 = pwbridge.net.PwBridge.ErrorMessage();
-
-            Log("pwErrorInfo" + err1);
+            Log("pwErrorInfo" + pwbridge.net.PwBridge.ErrorMessage());
         }
 
         public static void Log(string message)

@@ -326,7 +326,7 @@ namespace LandaRa
                     attrib.Value = attribute_value;
                     // Appending replaces any existing attribute with the same name, so the new
                     // value always wins.
-                    attrib = (XmlAttribute)node.Attributes.Append(attrib);
+                    attrib = node.Attributes.Append(attrib);
 
                     return attrib;
                 }

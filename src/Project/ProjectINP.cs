@@ -115,7 +115,7 @@ namespace LandaRa.Project
 
                   // The status result is not checked; success is judged only by whether the TXT
                   // can be opened again afterwards.
-                  int status = PwBridge.CreateNewDocument(
+                  PwBridge.CreateNewDocument(
                      rawProjId,
                      ProjectTXT.TemplateTextPath,
                      matchingPath,
@@ -137,8 +137,7 @@ namespace LandaRa.Project
                {
                   // Creates an empty file or truncates an existing one, then closes it so the copy
                   // from the INP can write to it.
-                  var s = System.IO.File.Create(matchingPath);
-                  s.Close();
+                  System.IO.File.Create(matchingPath).Close();
 
                   txt = new ProjectTXT(this);
                   TextFileUtility.CreateTXTFileFromINP(matchingPath, this.LocalPath);
