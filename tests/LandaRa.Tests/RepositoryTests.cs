@@ -7,8 +7,8 @@ using Xunit;
 namespace LandaRa.Tests
 {
     /// <summary>
-    /// The repository jobs through the main window, ProjectINP, ProjectCommon and CheckedOutList,
-    /// with the ProjectWise stand-in on a folder.
+    /// Creating, checking in and freeing repository documents through the main window, ProjectINP,
+    /// ProjectCommon and CheckedOutList, with the ProjectWise stand-in on a folder.
     /// </summary>
     [Collection("App")]
     public class RepositoryTests : IDisposable
